@@ -415,6 +415,9 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	IEnumerator VarTimerUpdate25(){ // Alguns updates precisão de um timer apenas ser chamados diferente do FixedUpdate.
+		DistanceFromGoal = ((HomePlayer ? matchController.AwayGoalTransform [0].position : matchController.HomeGoalTransform [0].position) - transform.position).magnitude; // A distância do gol adversário.
+		DistanceFromDefenseGoal = ((HomePlayer ? matchController.HomeGoalTransform [0].position : matchController.AwayGoalTransform [0].position) - transform.position).magnitude; // A distância do próprio gol.
+		ClosestOpponent = (HomePlayer ? matchController.AwayTeamPlayers : matchController.HomeTeamPlayers).Min (opponent => (opponent.transform.position - transform.position).magnitude); // A distância do adversário mais próximo.
 		yield return new WaitForSeconds(0.25f);
 		StartCoroutine("VarTimerUpdate25");
 	}
@@ -1042,20 +1045,20 @@ public class PlayerController : MonoBehaviour {
 	public IEnumerator PassPending(){ 
 		// The guard stops a second request from starting an overlapping timer; a pending pass
 		// expires after 3 seconds.
-		if (!IsPassPending) { // Caso o passe ainda não esteja pendente...
-			IsPassPending = true; // O pendente de passe agora realmente ativou...
+		if (!matchController.IsPassPending) { // Caso o passe ainda não esteja pendente...
+			matchController.IsPassPending = true; // O pendente de passe agora realmente ativou...
 			yield return new WaitForSeconds (3); // Espera 3 segundos.
-			IsPassPending = false; // Desativa de uma vez o pendente de passe.
+			matchController.IsPassPending = false; // Desativa de uma vez o pendente de passe.
 		}
 	}
 
 	public IEnumerator ShootPending(){
 		// The same 3 second expiry as passes applies, and repeat requests are ignored while one is
 		// pending.
-		if (!IsShootPending) { // Caso o chute ainda não esteja pendente...
-			IsShootPending = true; // O pendente de chute agora ativou...
+		if (!matchController.IsShootPending) { // Caso o chute ainda não esteja pendente...
+			matchController.IsShootPending = true; // O pendente de chute agora ativou...
 			yield return new WaitForSeconds (3); // Esperando o tempo de pendendimento..
-			IsShootPending = false; // Desativa de vez este pendendimento de comportamento.
+			matchController.IsShootPending = false; // Desativa de vez este pendendimento de comportamento.
 		}
 	}
 
