@@ -191,13 +191,17 @@ public class JobTests {
 	[Fact]
 	public void ContactTacklesKnocksDownAndPushesApart () {
 		MatchScene scene = Match.Start (); // Quem toma a bola a menos de 5 derruba quem a tinha.
-		PlayerController taker = scene.Match.HomeTeamPlayers [9];
-		Assert.True (Match.RunUntil (() => scene.Match.LastPlayerTouch != taker, 5));
-		Assert.True (taker.Tackled);
+		PlayerController winner = scene.Match.HomeTeamPlayers [5], loser = scene.Match.AwayTeamPlayers [9];
+		scene.Match.LastPlayerTouch = loser;
+		scene.Match.IsHomeBall = false;
+		Match.Place (loser.transform, winner.transform.position.x + 4, winner.transform.position.z);
+		Match.Place (scene.Match.BallTransform, winner.transform.position.x + 0.5f, winner.transform.position.z);
+		Assert.True (Match.RunUntil (() => scene.Match.LastPlayerTouch == winner, 1));
+		Assert.True (loser.Tackled);
 		Match.Run (0.98f);
-		Assert.True (taker.Tackled);
+		Assert.True (loser.Tackled);
 		Match.Run (0.04f);
-		Assert.False (taker.Tackled); // Um segundo no chão.
+		Assert.False (loser.Tackled); // Um segundo no chão.
 
 		scene = Match.Start (); // Dois que se tocam se afastam por 0,5 s.
 		PlayerController home = scene.Match.HomeTeamPlayers [5], away = scene.Match.AwayTeamPlayers [5];
