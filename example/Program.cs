@@ -18,7 +18,7 @@ public static class Program {
 		PlayerController toucher = match.LastPlayerTouch;
 		Vector3 rolling = Vector3.zero; // A velocidade da bola no chão, que sem toque só diminui.
 		bool held = false;
-		for (int step = 0; step < Mathf.Abs (seconds) * 50; step++) {
+		for (int step = 0; step < seconds * 50; step++) {
 			Engine.Step (0.02f);
 			Vector3 velocity = scene.Ball.velocity;
 			Vector3 flat = new Vector3 (velocity.x, 0, velocity.z);
