@@ -835,10 +835,10 @@ public class PlayerController : MonoBehaviour {
 
 				} else { // Caso contrário...
 
-					// A pending pass by the user's team can be made by a CPU teammate here as soon
-					// as any free option exists. Without a pending pass, more than 3 touches are
+					// A pending pass belongs to the user's team, so a CPU opponent never makes it
+					// here and leaves it pending. Without it, more than 3 touches are
 					// required.
-					if(matchController.IsPassPending && !matchController.IsDribbling && (currentPlayerSimulation != this || currentPlayerSimulationLong != this)){ // Caso haja passe pendente, não esteja dribrando e exista um jogador livre para passe curto ou longo.
+					if(matchController.IsPassPending && (HomePlayer == matchController.IsPlayerHome) && !matchController.IsDribbling && (currentPlayerSimulation != this || currentPlayerSimulationLong != this)){ // Caso haja passe pendente do time do usuário, não esteja dribrando e exista um jogador livre para passe curto ou longo.
 						playerAnimator.SetTrigger ("pass"); // Animação de passe ativa.
 						if(currentPlayerSimulation != this){ // Caso exista o jogador livre para passe curto...
 							Vector3 puxarbola = currentPlayerSimulation.transform.position + (currentPlayerSimulation.PlayerVelocity.normalized * 0.5f); // Posição dele prevendo o movimento.

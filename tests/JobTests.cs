@@ -103,6 +103,17 @@ public class JobTests {
 		Match.Toward (receiver.transform.position - passer.transform.position, scene.Ball.velocity, 3);
 		Assert.False (scene.Match.IsPassPending);
 		Assert.Equal (passer, scene.Match.LastPlayerPosse);
+
+		scene = Match.Start (); // O adversário não passa pelo comando do usuário.
+		PlayerController cpu = scene.Match.AwayTeamPlayers [9];
+		Match.Place (cpu.transform, -10, 0);
+		Match.Run (0.3f);
+		passer = scene.Match.HomeTeamPlayers [9];
+		passer.StartCoroutine (passer.PassPending ());
+		Match.Place (scene.Match.BallTransform, cpu.transform.position.x - 0.5f, cpu.transform.position.z);
+		Assert.True (Match.RunUntil (() => Match.Moving (scene), 1));
+		Assert.Equal (15, scene.Ball.velocity.magnitude, 1); // Ele conduz...
+		Assert.True (scene.Match.IsPassPending); // ... e o passe segue pendente para o usuário.
 	}
 
 	[Fact]
