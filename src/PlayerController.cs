@@ -520,7 +520,7 @@ public class PlayerController : MonoBehaviour {
 
 	void BallCollide (Collider collider) { // Quando o jogador realmente colide com a bola.
 		Rigidbody ballRigidBody = collider.attachedRigidbody; // Propriedades do RIgidBody da Bola.
-		Vector3 KykDirection = (collider.transform.position - transform.position).normalized; // A direção da colisão é do jogador dispersador da bola com o impacto dela na direção do jogador.
+		Vector3 KickDirection = (collider.transform.position - transform.position).normalized; // A direção da colisão é do jogador dispersador da bola com o impacto dela na direção do jogador.
 		float BallSpeed = ballRigidBody.velocity.magnitude; // Velocidade atual da bola.
 		string animationname = playerAnimator.GetCurrentAnimatorClipInfo (0) [0].clip.name; // Nome da animação atual.
 
@@ -533,16 +533,16 @@ public class PlayerController : MonoBehaviour {
 			if (PassOnFirstTouch) { // Goleiros só passam no primeiro toque caso ele receba o pendente de passe no primeiro toque antes do primeiro passe dele.
 				// Player 5 is the keeper's first-touch pass target, so each team array needs at
 				// least 6 entries.
-				KykDirection = (HomePlayer ? matchController.HomeTeamPlayers[5].transform.position - transform.position : matchController.AwayTeamPlayers[5].transform.position - transform.position); // Volante central do time mandante ou visitante.
-				float angle = KykDirection.magnitude / 60f; // Fator de força do passe baseado na distância do jogador.
-				KykDirection = KykDirection.normalized; // Normalizando para que todo passe seja relativo, sem possíveis erros em distancias 2D
-				KykDirection.y = 0.3f; // Impulsão em Y para elevar o passe.
+				KickDirection = (HomePlayer ? matchController.HomeTeamPlayers[5].transform.position - transform.position : matchController.AwayTeamPlayers[5].transform.position - transform.position); // Volante central do time mandante ou visitante.
+				float angle = KickDirection.magnitude / 60f; // Fator de força do passe baseado na distância do jogador.
+				KickDirection = KickDirection.normalized; // Normalizando para que todo passe seja relativo, sem possíveis erros em distancias 2D
+				KickDirection.y = 0.3f; // Impulsão em Y para elevar o passe.
 				// The speed is 30 * (d / 60) + 30, so a teammate 60 units away gives 60 and one 30
 				// units away gives 45. The direction was normalized before y = 0.3 was set, so the
 				// vector's length is about 1.04 and the result is slightly above these figures.
-				ballRigidBody.velocity = KykDirection * (30 * angle + 30); // Velocidade proporcional à distância ao passe.
+				ballRigidBody.velocity = KickDirection * (30 * angle + 30); // Velocidade proporcional à distância ao passe.
 
-				playerAnimator.transform.rotation = Quaternion.LookRotation(KykDirection); // Para onde olhar agora que a bola saiu do gol do goleiro...
+				playerAnimator.transform.rotation = Quaternion.LookRotation(KickDirection); // Para onde olhar agora que a bola saiu do gol do goleiro...
 				playerAnimator.SetTrigger("pass"); // Ativar a animação de passe.
 				gameController.AudioSources[4].Play(); // Reproduz o audio de passe.
 				PassOnFirstTouch = false; // Dar o status de passe no toque para falso para não ocorrer de novo depois.
@@ -565,8 +565,8 @@ public class PlayerController : MonoBehaviour {
 						playerAnimator.SetTrigger ("goalkeeper-flatten"); // Se joga caso não tenha sido um pulo.
 						playerAnimator.ResetTrigger ("run"); // Reseta a animação de corrida para não dar conflito com pulo e corrida ao mesmo tempo.
 					}
-					KykDirection = new Vector3 (-ballRigidBody.velocity.x / 3, (ballRigidBody.velocity.y) * 2.0f, ballRigidBody.velocity.z / 3); // Diminui a velocidade da bola e joga-a para cima.
-					ballRigidBody.velocity = KykDirection * 0.75f;
+					KickDirection = new Vector3 (-ballRigidBody.velocity.x / 3, (ballRigidBody.velocity.y) * 2.0f, ballRigidBody.velocity.z / 3); // Diminui a velocidade da bola e joga-a para cima.
+					ballRigidBody.velocity = KickDirection * 0.75f;
 				}
 			}
 			// Any touch by a keeper passes possession to the other team. LastPlayerTouch is set to
@@ -582,16 +582,16 @@ public class PlayerController : MonoBehaviour {
 		} else if (IsShootingPenalty) {
 			IsShootingPenalty = false;
 			if(matchController.IsPlayerHome == HomePlayer){ // Caso o jogador seja do time do usuário.
-				KykDirection = matchController.HomeGoalTransform[matchController.PenaltyPlayerTargetID].position - transform.position; // Chuta para o ponto que o usuário mirou.
+				KickDirection = matchController.HomeGoalTransform[matchController.PenaltyPlayerTargetID].position - transform.position; // Chuta para o ponto que o usuário mirou.
 			}else{ // Caso o jogador seja da CPU.
 				// Both sides aim at HomeGoalTransform, so every penalty is taken at the same goal,
 				// with the target chosen by the user or by the CPU.
-				KykDirection = matchController.HomeGoalTransform[matchController.PenaltyCPUTargetID].position - transform.position; // Chuta para o ponto que a CPU mirou.
+				KickDirection = matchController.HomeGoalTransform[matchController.PenaltyCPUTargetID].position - transform.position; // Chuta para o ponto que a CPU mirou.
 			}
-			KykDirection = KykDirection.normalized; // Normalizando para que todo passe seja relativo, sem possíveis erros em distancias 2D
-			KykDirection.y = 0.1f; // Impulsão em Y necessária.
-			ballRigidBody.velocity = KykDirection * 40; // Velocidade forte do pênalti.
-			playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira o modelo na direção do chute.
+			KickDirection = KickDirection.normalized; // Normalizando para que todo passe seja relativo, sem possíveis erros em distancias 2D
+			KickDirection.y = 0.1f; // Impulsão em Y necessária.
+			ballRigidBody.velocity = KickDirection * 40; // Velocidade forte do pênalti.
+			playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira o modelo na direção do chute.
 			playerAnimator.ResetTrigger ("idle"); // Tirar a animação de idle (parado).
 			playerAnimator.ResetTrigger("run"); // Tirar a animação de corrida.
 			playerAnimator.SetTrigger("shoot"); // Chutar.
@@ -615,15 +615,15 @@ public class PlayerController : MonoBehaviour {
 					
 					playerAnimator.SetTrigger ("pass"); // Passando
 					// The user's first-touch pass always goes to player 1 of the team.
-					KykDirection = (HomePlayer ? matchController.HomeTeamPlayers [1].transform.position - transform.position : matchController.AwayTeamPlayers [1].transform.position - transform.position); // Volante do Mandante ou Visitante, depende de quem seja o time do jogador controlado.
-					KykDirection = KykDirection.normalized; // Normalizar a direção para que ela seja constante independente da dimensão.
-					KykDirection.y = 0.2f; // Eleva o passe.
+					KickDirection = (HomePlayer ? matchController.HomeTeamPlayers [1].transform.position - transform.position : matchController.AwayTeamPlayers [1].transform.position - transform.position); // Volante do Mandante ou Visitante, depende de quem seja o time do jogador controlado.
+					KickDirection = KickDirection.normalized; // Normalizar a direção para que ela seja constante independente da dimensão.
+					KickDirection.y = 0.2f; // Eleva o passe.
 					// Pass speed is d + (30 - 15d/30), which is 30 + d/2 for a direction of length
 					// d. Here the direction is normalized before y is set, so d is about 1.02 and
 					// the ball always leaves at about 30.5 whatever the distance to the teammate.
-					ballRigidBody.velocity = KykDirection.normalized * (KykDirection.magnitude + (30f - ((15 * KykDirection.magnitude) / 30f))); // Envia a bola na direção do volante.
+					ballRigidBody.velocity = KickDirection.normalized * (KickDirection.magnitude + (30f - ((15 * KickDirection.magnitude) / 30f))); // Envia a bola na direção do volante.
 					gameController.AudioSources [4].Play (); // Audio do chute.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na direção do passe.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na direção do passe.
 					PassOnFirstTouch = false; // Retira o passe obrigatório no primeiro toque.
 					BallTouches = 0; // Reseta os toques.
 
@@ -632,12 +632,12 @@ public class PlayerController : MonoBehaviour {
 					playerAnimator.SetTrigger ("shoot"); // troca de animação do jogador para chute.
 					// With the shot pending, the target is the goal point best matching the
 					// joystick. A neutral stick passes a zero direction to MinorAngleGoalTarget.
-					KykDirection = matchController.MinorAngleGoalTarget (HomePlayer, direction, transform.position) - transform.position; // Toma a melhor trave baseado na direção do joystick e do time.
-					KykDirection = KykDirection.normalized; // Normaliza a direção de chute.
-					KykDirection.y = 0.23f; // Manda a bola para cima no angulo desejado.
-					ballRigidBody.velocity = KykDirection * 50; // Manda a bola.
+					KickDirection = matchController.MinorAngleGoalTarget (HomePlayer, direction, transform.position) - transform.position; // Toma a melhor trave baseado na direção do joystick e do time.
+					KickDirection = KickDirection.normalized; // Normaliza a direção de chute.
+					KickDirection.y = 0.23f; // Manda a bola para cima no angulo desejado.
+					ballRigidBody.velocity = KickDirection * 50; // Manda a bola.
 					gameController.AudioSources [4].Play (); // Toca o audio de chute.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na mesma direção do chute.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na mesma direção do chute.
 					matchController.IsShootPending = false; // Reseta o futuro possível chute pendente.
 
 				} else if (matchController.IsPassPending) { // Mesma lógica para passe pendente.
@@ -648,24 +648,24 @@ public class PlayerController : MonoBehaviour {
 					// straight ahead. Each is tried only if the previous one resolved to this
 					// player himself.
 					if (MinorPlayerAngle != this) { // Caso o melhor jogador baseado na direção não seja você.
-						KykDirection = MinorPlayerAngle.transform.position - transform.position; // A direção para lançar a bola para ele será a posição dele.
+						KickDirection = MinorPlayerAngle.transform.position - transform.position; // A direção para lançar a bola para ele será a posição dele.
 					}else if (currentPlayerSimulation != this){ // Caso contrário, o jogador mais livre para passe curto.
-						KykDirection = currentPlayerSimulation.transform.position - transform.position; // A direção será a posição exata desse jogador.
+						KickDirection = currentPlayerSimulation.transform.position - transform.position; // A direção será a posição exata desse jogador.
 					}else if(currentPlayerSimulationLong != this){ // Caso contrário, o jogador mais livre para passe longo.
-						KykDirection = currentPlayerSimulationLong.transform.position - transform.position; // Mesma coisa, para o passe longo.
+						KickDirection = currentPlayerSimulationLong.transform.position - transform.position; // Mesma coisa, para o passe longo.
 					}else if(direction != Vector3.zero){ // Caso o analógico esteja sendo apertado.
-						KykDirection = direction; // Utilizar a direção do analógico diretamente.
+						KickDirection = direction; // Utilizar a direção do analógico diretamente.
 					}else{
-						KykDirection = (playerAnimator.transform.rotation * Vector3.forward); // Caso contrário, passa para a frente do jogador.
+						KickDirection = (playerAnimator.transform.rotation * Vector3.forward); // Caso contrário, passa para a frente do jogador.
 					}
-					KykDirection.y = 0.2f; // Altura do lançamento de bola para o jogador.
+					KickDirection.y = 0.2f; // Altura do lançamento de bola para o jogador.
 					// The direction is not normalized here, so the speed grows with distance as 30
 					// + d/2. For example, a teammate 20 units away gives 20 + 30 - 10 = 40, and
 					// one 40 units away gives 50. The raw joystick or forward fallbacks have
 					// length about 1 and so give about 30.5.
-					ballRigidBody.velocity = KykDirection.normalized * (KykDirection.magnitude + (30f - ((15 * KykDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
+					ballRigidBody.velocity = KickDirection.normalized * (KickDirection.magnitude + (30f - ((15 * KickDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
 					gameController.AudioSources [4].Play (); // Toca o som de passe.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na mesma direção do passe.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na mesma direção do passe.
 					matchController.IsPassPending = false; // Reseta o pendente de passe.
 					matchController.LastPlayerPosse = this; // Registra o jogador que fez o passe.
 					BallTouches = 0; // Reseta os toques.
@@ -674,14 +674,14 @@ public class PlayerController : MonoBehaviour {
 					// A neutral joystick sets the ball velocity to zero, stopping it at the
 					// player's feet. Rotation is skipped because LookRotation needs a non-zero
 					// direction.
-					KykDirection = direction; // Conduz a bola na direção do analógico.
+					KickDirection = direction; // Conduz a bola na direção do analógico.
 					if (matchController.IsDribbling && HomePlayer == matchController.IsPlayerHome) { // Caso esteja dribrando.
-						ballRigidBody.velocity = KykDirection * 16; // Conduz a bola mais rápido.
+						ballRigidBody.velocity = KickDirection * 16; // Conduz a bola mais rápido.
 					} else { // Caso o jogador não esteja dribrando, conduz mais devagar para controlar a bola.
-						ballRigidBody.velocity = KykDirection * 12;
+						ballRigidBody.velocity = KickDirection * 12;
 					}
-					if (KykDirection != Vector3.zero) { // Caso a direção do analógico seja <> zero.
-						playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na direção do drible.
+					if (KickDirection != Vector3.zero) { // Caso a direção do analógico seja <> zero.
+						playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na direção do drible.
 					}
 				}
 				matchController.IsHomeBall = HomePlayer; // A posse passa a ser do time do jogador.
@@ -737,11 +737,11 @@ public class PlayerController : MonoBehaviour {
 				// an opponent within 5 and no dribble. It aims at goal targets 0 or 1, since
 				// Random.Range with ints excludes the upper bound.
 				if (BallTouches > 2 && DistanceFromGoal > 75 && ClosestOpponent < 5 && !matchController.IsDribbling) { //Caso seja longe...
-					KykDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 2)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 2)].position - transform.position); // Tirar de longe para angular direito a bola.
-					KykDirection = KykDirection.normalized; // Normalizando a direção.
-					KykDirection.y = Inclination; // Altura aleatória do chute.
-					ballRigidBody.velocity = KykDirection * Velocity; // Uma velocidade para a bola no chute de forma mais ligeira.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na direção do chute.
+					KickDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 2)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 2)].position - transform.position); // Tirar de longe para angular direito a bola.
+					KickDirection = KickDirection.normalized; // Normalizando a direção.
+					KickDirection.y = Inclination; // Altura aleatória do chute.
+					ballRigidBody.velocity = KickDirection * Velocity; // Uma velocidade para a bola no chute de forma mais ligeira.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na direção do chute.
 					playerAnimator.ResetTrigger ("idle"); // Retira a animação de idle para a mesma não dar conflito.
 					playerAnimator.ResetTrigger ("run"); // Retira a animação de corrida para a mesma não sobrepor um chute.
 					playerAnimator.SetTrigger ("shoot"); // Ativa o chute.
@@ -753,11 +753,11 @@ public class PlayerController : MonoBehaviour {
 					playerAnimator.SetTrigger ("shoot"); // O jogador irá chutar.
 					// Random.Range(0, 6) picks goal targets 0 to 5, so the goal arrays must hold
 					// at least 6 transforms.
-					KykDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 6)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 6)].position - transform.position); // A direção do componente será a trave de gol do time oposto aleatória.
-					KykDirection = KykDirection.normalized; // Normalizar esta direção do chute.
-					KykDirection.y = Inclination; // Altura do chute.
-					ballRigidBody.velocity = KykDirection * Velocity; // Velocidade do chute.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira para onde a bola foi chutada.
+					KickDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 6)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 6)].position - transform.position); // A direção do componente será a trave de gol do time oposto aleatória.
+					KickDirection = KickDirection.normalized; // Normalizar esta direção do chute.
+					KickDirection.y = Inclination; // Altura do chute.
+					ballRigidBody.velocity = KickDirection * Velocity; // Velocidade do chute.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira para onde a bola foi chutada.
 					matchController.IsShootPending = false; // Desativa o pendente de chute caso ele tenha sido ativado...
 					gameController.AudioSources [4].Play (); // Toca o som de chute do jogador.
 					BallTouches = 0; // Reseta os toques na bola.
@@ -768,16 +768,16 @@ public class PlayerController : MonoBehaviour {
 					if (DistanceFromGoal < 12) { // Caso ele esteja a 12 metros do gol...
 						// Close shots use only targets 0 and 1; from further out the shot spreads
 						// over all six.
-						KykDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 2)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 2)].position - transform.position); // ...Mirar nas duas traves.
-						KykDirection = KykDirection.normalized; // Normalizando...
-						KykDirection.y = Inclination; // Altura do chute
+						KickDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 2)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 2)].position - transform.position); // ...Mirar nas duas traves.
+						KickDirection = KickDirection.normalized; // Normalizando...
+						KickDirection.y = Inclination; // Altura do chute
 					}else{ // Caso ele esteja distante entre..
-						KykDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 6)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 6)].position - transform.position); // Mirar nas seis traves.
-						KykDirection = KykDirection.normalized; // Normalizando...
-						KykDirection.y = Inclination; // Altura do chute.
+						KickDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 6)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 6)].position - transform.position); // Mirar nas seis traves.
+						KickDirection = KickDirection.normalized; // Normalizando...
+						KickDirection.y = Inclination; // Altura do chute.
 					}
-					ballRigidBody.velocity = KykDirection * Velocity; // Lança a bola na velocidade desejada.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na direção do chute.
+					ballRigidBody.velocity = KickDirection * Velocity; // Lança a bola na velocidade desejada.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na direção do chute.
 					matchController.IsShootPending = false; // Reseta o chute pendente.
 					gameController.AudioSources [4].Play (); // Toca o audio do chute.
 					BallTouches = 0; // Reseta o número de toques.
@@ -787,17 +787,17 @@ public class PlayerController : MonoBehaviour {
 
 					playerAnimator.SetTrigger ("shoot"); // Chutando...
 					if (DistanceFromGoal < 25) { // Caso esteja a menos de 25 metros do gol oposto...
-						KykDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 2)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 2)].position - transform.position); // .. Mirar em duas delas.
-						KykDirection = KykDirection.normalized; // Normalizando...
-						KykDirection.y = Inclination; // Altura do chute.
+						KickDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 2)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 2)].position - transform.position); // .. Mirar em duas delas.
+						KickDirection = KickDirection.normalized; // Normalizando...
+						KickDirection.y = Inclination; // Altura do chute.
 					}else{ // Caso esteja longe..
-						KykDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 6)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 6)].position - transform.position); // Mirar em seis delas.
-						KykDirection = KykDirection.normalized; // Normalizando...
-						KykDirection.y = Inclination; // Altura do chute.
+						KickDirection = (HomePlayer ? matchController.AwayGoalTransform [Random.Range (0, 6)].position - transform.position : matchController.HomeGoalTransform [Random.Range (0, 6)].position - transform.position); // Mirar em seis delas.
+						KickDirection = KickDirection.normalized; // Normalizando...
+						KickDirection.y = Inclination; // Altura do chute.
 					}
 
-					ballRigidBody.velocity = KykDirection * Velocity; // Ativa a lógica da bola com a direção do chute e a velocidade.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira para o chute.
+					ballRigidBody.velocity = KickDirection * Velocity; // Ativa a lógica da bola com a direção do chute e a velocidade.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira para o chute.
 					matchController.IsShootPending = false; // Reseta o chute pendente.
 					gameController.AudioSources [4].Play (); // Audio de chute dado.
 					BallTouches = 0; // Reseta os toques na bola..
@@ -808,12 +808,12 @@ public class PlayerController : MonoBehaviour {
 					playerAnimator.SetTrigger ("pass"); // Animação de passe.
 					// Random.Range(5, 8) picks players 5, 6 or 7, so each team array must hold at
 					// least 8 players.
-					KykDirection = (HomePlayer ? matchController.HomeTeamPlayers [Random.Range (5, 8)].transform.position - transform.position : matchController.AwayTeamPlayers [Random.Range (5, 8)].transform.position - transform.position); // Passa para um jogador aleatório entre os índices 5 e 7 do time.
-					KykDirection.y = 0.2f;  // Elíptico de forma suave.
+					KickDirection = (HomePlayer ? matchController.HomeTeamPlayers [Random.Range (5, 8)].transform.position - transform.position : matchController.AwayTeamPlayers [Random.Range (5, 8)].transform.position - transform.position); // Passa para um jogador aleatório entre os índices 5 e 7 do time.
+					KickDirection.y = 0.2f;  // Elíptico de forma suave.
 					// The same 30 + d/2 pass speed applies here. Because y is overwritten with 0.2
 					// first, d is the flat distance with that small height added.
-					ballRigidBody.velocity = KykDirection.normalized * (KykDirection.magnitude + (30f - ((15 * KykDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na direção do passe.
+					ballRigidBody.velocity = KickDirection.normalized * (KickDirection.magnitude + (30f - ((15 * KickDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na direção do passe.
 					gameController.AudioSources [4].Play (); // Audio de passe.
 					PassOnFirstTouch = false; // Passe no primeiro toque dado.
 					BallTouches = 0; // Reseta os toques.
@@ -825,10 +825,10 @@ public class PlayerController : MonoBehaviour {
 					// The receiver is led by a fixed 0.5 units along his direction of travel,
 					// whatever his speed.
 					Vector3 puxarbola = currentPlayerSimulation.transform.position + (currentPlayerSimulation.PlayerVelocity.normalized * 0.5f); // Pega a posição dele do presente predizendo tambem o futuro adicionando 0.5 da velocidade normalizado.
-					KykDirection = puxarbola - transform.position; // Analisa no passe o esperado.
-					KykDirection.y = 0.2f; // Leve elíptica no passe.
-					ballRigidBody.velocity = KykDirection.normalized * (KykDirection.magnitude + (30f - ((15 * KykDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
-					playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira em direção ao passe.
+					KickDirection = puxarbola - transform.position; // Analisa no passe o esperado.
+					KickDirection.y = 0.2f; // Leve elíptica no passe.
+					ballRigidBody.velocity = KickDirection.normalized * (KickDirection.magnitude + (30f - ((15 * KickDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
+					playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira em direção ao passe.
 					gameController.AudioSources [4].Play (); // Reproduz o audio de passe.
 					BallTouches = 0; // Reseta os toques.
 					matchController.LastPlayerPosse = this; // Registra o jogador que fez o passe.
@@ -842,14 +842,14 @@ public class PlayerController : MonoBehaviour {
 						playerAnimator.SetTrigger ("pass"); // Animação de passe ativa.
 						if(currentPlayerSimulation != this){ // Caso exista o jogador livre para passe curto...
 							Vector3 puxarbola = currentPlayerSimulation.transform.position + (currentPlayerSimulation.PlayerVelocity.normalized * 0.5f); // Posição dele prevendo o movimento.
-							KykDirection = puxarbola - transform.position; // Cujo a direção é esta.
+							KickDirection = puxarbola - transform.position; // Cujo a direção é esta.
 						}else if(currentPlayerSimulationLong != this){ // Caso contrário, o jogador livre para passe longo...
 							Vector3 puxarbola = currentPlayerSimulationLong.transform.position + (currentPlayerSimulationLong.PlayerVelocity.normalized * 0.5f); // Posição dele prevendo o movimento.
-							KykDirection = puxarbola - transform.position; // A direção do passe.
+							KickDirection = puxarbola - transform.position; // A direção do passe.
 						}
-						KykDirection.y = 0.2f; // Leve variação de Y para ficar mais elíptico.
-						ballRigidBody.velocity = KykDirection.normalized * (KykDirection.magnitude + (30f - ((15 * KykDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
-						playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na direção do passe.
+						KickDirection.y = 0.2f; // Leve variação de Y para ficar mais elíptico.
+						ballRigidBody.velocity = KickDirection.normalized * (KickDirection.magnitude + (30f - ((15 * KickDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
+						playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na direção do passe.
 						gameController.AudioSources [4].Play (); // Toca o audio de passe.
 						BallTouches = 0; // Reseta os toques.
 						matchController.LastPlayerPosse = this; // Registra o jogador que fez o passe.
@@ -857,14 +857,14 @@ public class PlayerController : MonoBehaviour {
 						playerAnimator.SetTrigger ("pass"); // Ativa o passe.
 						if(currentPlayerSimulation != this){ // Caso exista o jogador livre para passe curto..
 							Vector3 puxarbola = currentPlayerSimulation.transform.position + (currentPlayerSimulation.PlayerVelocity.normalized * 0.5f); // Método curto de passe previsto em direções...
-							KykDirection = puxarbola - transform.position; // Direção do passe.
+							KickDirection = puxarbola - transform.position; // Direção do passe.
 						}else{ // Caso contrário, o passe longo..
 							Vector3 puxarbola = currentPlayerSimulationLong.transform.position + (currentPlayerSimulationLong.PlayerVelocity.normalized * 0.5f); // Posição dele prevendo o movimento.
-							KykDirection = puxarbola - transform.position; // Direção do passe longo.
+							KickDirection = puxarbola - transform.position; // Direção do passe longo.
 						}
-						KykDirection.y = 0.2f; // Leve elíptica.
-						ballRigidBody.velocity = KykDirection.normalized * (KykDirection.magnitude + (30f - ((15 * KykDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
-						playerAnimator.transform.rotation = Quaternion.LookRotation (KykDirection); // Gira na direção do passe.
+						KickDirection.y = 0.2f; // Leve elíptica.
+						ballRigidBody.velocity = KickDirection.normalized * (KickDirection.magnitude + (30f - ((15 * KickDirection.magnitude) / 30f))); // Força do passe proporcional à distância.
+						playerAnimator.transform.rotation = Quaternion.LookRotation (KickDirection); // Gira na direção do passe.
 						gameController.AudioSources [4].Play (); // Toca o som de passe.
 						BallTouches = 0; // Reseta os toques.
 						matchController.LastPlayerPosse = this; // Atribui que houve um passe.
@@ -879,8 +879,8 @@ public class PlayerController : MonoBehaviour {
 						}
 						// Index 0 of the goal targets is the reference for dribbling; the shots
 						// below pick randomly among the targets instead.
-						KykDirection = (HomePlayer ? matchController.AwayGoalTransform [0].position - transform.position : matchController.HomeGoalTransform [0].position - transform.position); // Direção ao gol adversário.
-						KykDirection = KykDirection.normalized; // Normaliza a direção.
+						KickDirection = (HomePlayer ? matchController.AwayGoalTransform [0].position - transform.position : matchController.HomeGoalTransform [0].position - transform.position); // Direção ao gol adversário.
+						KickDirection = KickDirection.normalized; // Normaliza a direção.
 						List<int> angulos = new List<int>();
 						    angulos.Add(0);
 						    angulos.Add(-15);
@@ -940,7 +940,7 @@ public class PlayerController : MonoBehaviour {
 						// along their Rigidbody velocity. A score starts at 100, so with no
 						// opponents nearby the score stays 100.
 						for (int Fore = 0; Fore < NumFores; Fore++) { // Para cada ângulo...
-							Vector3 angulated = transform.position + Quaternion.Euler(0, angulos[Fore], 0) * KykDirection * 0.15f; // A posição à frente do jogador girada pelo ângulo.
+							Vector3 angulated = transform.position + Quaternion.Euler(0, angulos[Fore], 0) * KickDirection * 0.15f; // A posição à frente do jogador girada pelo ângulo.
 							float distance = 100; // A menor distância dos oponentes nesse ângulo.
 							// The angle used on the previous dribble is never scored here, and
 							// neither is any point outside x ±60, z ±45. Those entries stay 0 and
@@ -975,9 +975,9 @@ public class PlayerController : MonoBehaviour {
 						// The chosen angle is applied to the goal direction, which was normalized
 						// above, so the ball speed equals Pace: 12 for the user's team, 15 for the
 						// CPU, and 16 while dribbling.
-						KykDirection = (Quaternion.Euler(0, angulos[maiorDistanciaLivre], 0) * KykDirection); // Gira a direção para o ângulo escolhido.
-						ballRigidBody.velocity = KykDirection * Pace; // Conduz a bola nessa direção.
-						playerAnimator.transform.rotation = Quaternion.LookRotation(KykDirection); // Gira na direção do drible.
+						KickDirection = (Quaternion.Euler(0, angulos[maiorDistanciaLivre], 0) * KickDirection); // Gira a direção para o ângulo escolhido.
+						ballRigidBody.velocity = KickDirection * Pace; // Conduz a bola nessa direção.
+						playerAnimator.transform.rotation = Quaternion.LookRotation(KickDirection); // Gira na direção do drible.
 						StartCoroutine ("BallTouched"); // Conta o toque na bola.
 					}
 				}
