@@ -534,13 +534,13 @@ public class PlayerController : MonoBehaviour {
 				// Player 5 is the keeper's first-touch pass target, so each team array needs at
 				// least 6 entries.
 				KickDirection = (HomePlayer ? matchController.HomeTeamPlayers[5].transform.position - transform.position : matchController.AwayTeamPlayers[5].transform.position - transform.position); // Volante central do time mandante ou visitante.
-				float angle = KickDirection.magnitude / 60f; // Fator de força do passe baseado na distância do jogador.
+				float forceFactor = KickDirection.magnitude / 60f; // Fator de força do passe baseado na distância do jogador.
 				KickDirection = KickDirection.normalized; // Normalizando para que todo passe seja relativo, sem possíveis erros em distancias 2D
 				KickDirection.y = 0.3f; // Impulsão em Y para elevar o passe.
 				// The speed is 30 * (d / 60) + 30, so a teammate 60 units away gives 60 and one 30
 				// units away gives 45. The direction was normalized before y = 0.3 was set, so the
 				// vector's length is about 1.04 and the result is slightly above these figures.
-				ballRigidBody.velocity = KickDirection * (30 * angle + 30); // Velocidade proporcional à distância ao passe.
+				ballRigidBody.velocity = KickDirection * (30 * forceFactor + 30); // Velocidade proporcional à distância ao passe.
 
 				playerAnimator.transform.rotation = Quaternion.LookRotation(KickDirection); // Para onde olhar agora que a bola saiu do gol do goleiro...
 				playerAnimator.SetTrigger("pass"); // Ativar a animação de passe.
