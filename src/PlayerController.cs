@@ -466,8 +466,7 @@ public class PlayerController : MonoBehaviour {
 		// The lead is the ball velocity times distance / 25, so far players aim further ahead. For
 		// example, at 10 units from a ball moving at 20, the aim point is 8 units ahead of the
 		// ball.
-		Vector3 futurePosition = matchController.BallTransform.position + ((matchController.BallTransform.gameObject.GetComponent<Rigidbody> ().velocity) * ballDistance.magnitude) / 25; // A posição futura estimada da bola, proporcional à distância.
-		BallFuturePosition = futurePosition; // Atribua.
+		BallFuturePosition = matchController.BallTransform.position + ((matchController.BallTransform.gameObject.GetComponent<Rigidbody> ().velocity) * ballDistance.magnitude) / 25; // A posição futura estimada da bola, proporcional à distância.
 		StartCoroutine (UpdateBallLagPosition()); // Reinicie a corotina principal.
 	}
 
