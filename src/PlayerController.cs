@@ -348,8 +348,7 @@ public class PlayerController : MonoBehaviour {
 								if(matchController.BallTransform.position.x < 0){ // Caso a bola esteja na defesa
 									// Off-ball players go to their attack or defence spot and lean
 									// 20 percent of the way toward the ball. The x sign decides
-									// which half is defence, mirrored per team at lines 298 and
-									// 321.
+									// which half is defence, mirrored for the away team below.
 									currentDirection = DefensePosition.position - transform.position + ballDistance * 0.2f; // Posicione corretamente
 									PlayerVelocityPercent = GoToDefenseSpeed;
 								}else{ // Caso esteja na ofensa..
