@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 
-// Um teste curto por trabalho de JOBS.md, na cena do exemplo e no laço do motor.
+// Um teste curto por trabalho que os scripts oferecem, na cena do exemplo e no laço do motor.
 public class JobTests {
 
 	[Fact]
